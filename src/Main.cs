@@ -66,6 +66,7 @@ namespace zenteMex
             {
                 MessageBox.Show("melrelin Preisspiegel Vorlage nicht gefunden.", "Vorlage kopieren", MessageBoxButton.OK, MessageBoxImage.Error);
                 App.Current.Shutdown();
+                return;
             }
             string[] sDateinamenXLSX;
             sDateinamenXLSX = System.IO.Directory.GetFiles(sZenteMexPathQuell, "*.xlsx");
