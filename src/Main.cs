@@ -16,7 +16,7 @@ namespace zenteMex
             string Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             Version = Left(Version, Version.Length - 2);
             string sZenteMexPathZiel = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\wingaeb\melrelin Preisspiegel";
-            string sZenteMexPathMusterprojektBenutzerAPPDATA = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\wingaeb\melrelin Preisspiegel\Musterprojekt";
+            string sZenteMexPathMusterprojektZiel = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\wingaeb\melrelin Preisspiegel\Musterprojekt";
             string sDateiNameQuell;
             string sDateiNameZiel;
             string sDateiQuellName = sZenteMexPathQuell + @"\wingaeb Preisspiegel " + Version + ".xlsm";
@@ -42,9 +42,9 @@ namespace zenteMex
                     string sZenteMexPathMusterprojektQuell = sZenteMexPathQuell + @"\Musterprojekt";
                     if (DirectoryExists(sZenteMexPathMusterprojektQuell))
                     {
-                        if (!DirectoryExists(sZenteMexPathMusterprojektBenutzerAPPDATA))
+                        if (!DirectoryExists(sZenteMexPathMusterprojektZiel))
                         {
-                            DirectoryCopy(sZenteMexPathMusterprojektQuell, sZenteMexPathMusterprojektBenutzerAPPDATA, true);
+                            DirectoryCopy(sZenteMexPathMusterprojektQuell, sZenteMexPathMusterprojektZiel, true);
                         }
                         else
                         {
@@ -52,7 +52,7 @@ namespace zenteMex
                             for (int i = 0; i <= sDateien.Length - 1; i++)
                             {
                                 sDateiNameQuell = sDateien[i];
-                                sDateiNameZiel = System.IO.Path.Combine(sZenteMexPathMusterprojektBenutzerAPPDATA, System.IO.Path.GetFileName(sDateiNameQuell));
+                                sDateiNameZiel = System.IO.Path.Combine(sZenteMexPathMusterprojektZiel, System.IO.Path.GetFileName(sDateiNameQuell));
                                 if (FileExists(sDateiNameQuell))
                                 {
                                     System.IO.File.Copy(sDateiNameQuell, sDateiNameZiel, true);
