@@ -96,16 +96,16 @@ namespace zenteMex
         }
         public static bool DirectoryExists(string sPath)
         {
-            bool FileExists = true;
+            bool DirectoryExists = true;
             if (System.IO.Directory.Exists(sPath))
             {
-                FileExists = true;
+                DirectoryExists = true;
             }
             else
             {
-                FileExists = false;
+                DirectoryExists = false;
             }
-            return FileExists;
+            return DirectoryExists;
         }
         public static bool FileExists(string strFilename)
         {
